@@ -25,7 +25,7 @@ namespace EngiNeerManage.DAL.Auto
             Database db = DatabaseFactory.CreateDatabase();
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select Count(*) from FBFX where PID=@pID");
+            strSql.Append("select Count(*) from FBFX where PID=@PID");
             SQLiteParameter[] parameters = {					
 					new SQLiteParameter("@PID", DbType.Int32)
                                            };
@@ -155,9 +155,9 @@ namespace EngiNeerManage.DAL.Auto
             Database db = DatabaseFactory.CreateDatabase();
 
             StringBuilder strSql = new StringBuilder();
-            // Picks the code of the child that comes last in ORD order, not the greatest code.
-            // Example: children (ORD 1, "0102") and (ORD 2, "0101") give "0101".
-            strSql.Append("select Code from FBFX where PID=@PID order by ORD desc LIMIT 1");
+            // Picks the greatest code among the children, whatever their ORD.
+            // Example: children (ORD 1, "0102") and (ORD 2, "0101") give "0102".
+            strSql.Append("select Code from FBFX where PID=@PID order by Code desc LIMIT 1");
             SQLiteParameter[] parameters = {					
 					new SQLiteParameter("@PID", DbType.Int32)
                                            };

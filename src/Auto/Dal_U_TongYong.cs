@@ -36,7 +36,7 @@ namespace EngiNeerManage.DAL.Auto
 					new SQLiteParameter("@SortID", DbType.Int32),
 					new SQLiteParameter("@Sitem", DbType.AnsiString),
 					new SQLiteParameter("@SContent", DbType.AnsiString),
-					new SQLiteParameter("@SNote", DbType.AnsiString),
+					new SQLiteParameter("@Snote", DbType.AnsiString),
                     new SQLiteParameter("@IsSystem", DbType.Int32)};
             parameters[0].Value = model.s_id;
             parameters[1].Value = model.p_id;

@@ -96,9 +96,9 @@ namespace EngiNeerManage.DAL.Biz
             // MAX over no rows yields NULL, which reads back as an empty string.
             if (dt.Rows[0][0].ToString() == "")
             {
-                // The first child is numbered from the parent id: P_id 3 gives iMax 301, so s_id
-                // 302. A P_id above 21,474,836 takes the product past Int32.MaxValue.
-                iMax = Convert.ToInt32(P_id) * 100 + 1;
+                // The first child is numbered from the parent id: P_id 3 gives iMax 300, so s_id
+                // 301. A P_id above 21,474,836 takes the product past Int32.MaxValue.
+                iMax = Convert.ToInt32(P_id) * 100;
             }
             else
             {
