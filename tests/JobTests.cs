@@ -100,6 +100,7 @@ namespace EngiNeerManage.Tests
 		[Fact]
 		public void FBFX_NextNumbers()
 		{
+			Assert.Equal(new[] { "", "", "" }, new[] { fbfx.GetLastID(1), fbfx.GetLastCode(1), fbfx.GetLastORD() });
 			AddFBFX(1, 0, 1, "01");
 			AddFBFX(2, 0, 2, "02");
 			AddFBFX(9, 1, 1, "0102");
@@ -144,6 +145,7 @@ namespace EngiNeerManage.Tests
 		public void DataLib2_AddUpdateDeleteMaxID()
 		{
 			Dal_U_DataLib2 dal = new Dal_U_DataLib2();
+			Assert.Equal("", dal.GetMaxID());
 			dal.Add(new Mod_U_DataLib { PNote = "a1", PType = "a", PContent = "one" });
 			dal.Add(new Mod_U_DataLib { PNote = "a1", PType = "a", PContent = "two" });
 			Assert.Equal("2", dal.GetMaxID());
@@ -152,6 +154,8 @@ namespace EngiNeerManage.Tests
 			DataRow dr = query.Get_TreeItems2("a", "a1").Rows.Cast<DataRow>().Single();
 			Assert.Equal(new object[] { "a1", "a", "new", "second", "why" }, new[] { dr["PNote"], dr["PType"], dr["PContent1"], dr["PContent2"], dr["PExplan"] });
 			Assert.Equal("1", dal.GetMaxID());
+			DbHelperSQLite.Instance.ConnectionString = "Data Source=" + file + ";Read Only=True";
+			Assert.ThrowsAny<SQLiteException>(() => dal.Update(new Mod_U_DataLib { ID = 1, PContent = "lost" }));
 		}
 
 		[Fact]
@@ -219,12 +223,15 @@ namespace EngiNeerManage.Tests
 				string t = Types[i];
 				AddNode(t, 1, 0);
 				AddNode(t, 101, 1);
+				AddNode(t, 10101, 101);
 				AddNode(t, 2, 0);
 				AddEntry(t + "1", t);
 				AddEntry(t + "101", t);
+				AddEntry(t + "10101", t);
+				tree.TreeNodeInfo_Save(t, 101, "info");
 				AddEntry(t + "2", t);
 				tree.TreeNode_Delete(t, 9);
-				Assert.Equal(3, query.Get_TreeLoad(Loads[i]).Rows.Count);
+				Assert.Equal(4, query.Get_TreeLoad(Loads[i]).Rows.Count);
 				tree.TreeNode_Delete(t, 1);
 				Assert.Equal(new[] { 2 }, Column(query.Get_TreeLoad(Loads[i]), "s_id"));
 				Assert.Equal(t + "2", query.Get_TreeItems(t).Rows.Cast<DataRow>().Single()["PNote"]);

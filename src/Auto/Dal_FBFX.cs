@@ -144,7 +144,7 @@ namespace EngiNeerManage.DAL.Auto
 					new SQLiteParameter("@PID", DbType.Int32)
                                            };
             parameters[0].Value = PID;
-            return DbHelperSQLite.Instance.GetSingle1(strSql.ToString(), parameters).ToString();
+            return Convert.ToString(DbHelperSQLite.Instance.GetSingle1(strSql.ToString(), parameters));
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace EngiNeerManage.DAL.Auto
 					new SQLiteParameter("@PID", DbType.Int32)
                                            };
             parameters[0].Value = PID;
-            return DbHelperSQLite.Instance.GetSingle1(strSql.ToString(), parameters).ToString();
+            return Convert.ToString(DbHelperSQLite.Instance.GetSingle1(strSql.ToString(), parameters));
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace EngiNeerManage.DAL.Auto
             // Only top-level items (PID=0) are considered, so this is the last root position and
             // not the last position among any children.
             strSql.Append("select ORD from FBFX where PID=0 order by ORD desc LIMIT 1");
-            string strvalue = DbHelperSQLite.Instance.GetSingle1(strSql.ToString()).ToString();     
+            string strvalue = Convert.ToString(DbHelperSQLite.Instance.GetSingle1(strSql.ToString()));     
              return strvalue;
             
         }

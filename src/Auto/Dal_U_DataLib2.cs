@@ -21,7 +21,7 @@ namespace EngiNeerManage.DAL.Auto
         /// </summary>
         public string GetMaxID()
         {
-            string strMaxID = DbHelperSQLite.Instance.GetSingle1("select  MAX(ID) from U_DataLib2").ToString();
+            string strMaxID = Convert.ToString(DbHelperSQLite.Instance.GetSingle1("select  MAX(ID) from U_DataLib2"));
 
             return strMaxID;
         }
@@ -81,7 +81,9 @@ namespace EngiNeerManage.DAL.Auto
                 DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(), parameters);
             }
             catch(Exception)
-            { }
+            {
+                throw;
+            }
         }
 
         /// <summary>

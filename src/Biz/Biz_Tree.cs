@@ -132,6 +132,10 @@ namespace EngiNeerManage.DAL.Biz
                         strSql = "Delete from U_DataLib where PNote = 'a" + s_id + @"' AND PType='a'";
                         DbHelperSQLite.Instance.ExecuteNonQuery(strSql);
 
+                        // The info text of TreeNodeInfo_Save is keyed by the bare s_id.
+                        strSql = "Delete from U_DataLib where PNote = @PNote AND PType='a'";
+                        DbHelperSQLite.Instance.ExecuteSql1(strSql, new SQLiteParameter[] { new SQLiteParameter("@PNote", s_id.ToString()) });
+
                         // Children are read before they are deleted because their SNote values are
                         // needed to find their entries.
                         strSql = "select * from  U_BaseInfo where P_ID = " + s_id;
@@ -146,6 +150,9 @@ namespace EngiNeerManage.DAL.Biz
                                 // the same PType as the parent.
                                 strSql = "Delete from U_DataLib where PNote = '" + dr1["SNote"].ToString() + @"' AND PType='a'";
                                 DbHelperSQLite.Instance.ExecuteNonQuery(strSql);
+
+                                // The child's own children are removed the same way, level by level.
+                                TreeNode_Delete("a", Convert.ToInt32(dr1["s_id"]));
                             }
 
                             // Removed only after the loop, so that every child's entries are gone
@@ -173,6 +180,7 @@ namespace EngiNeerManage.DAL.Biz
                             {
                                 strSql = "Delete from U_DataLib where PNote = '" + dr1["SNote"].ToString() + @"' AND PType='b'";
                                 DbHelperSQLite.Instance.ExecuteNonQuery(strSql);
+                                TreeNode_Delete("b", Convert.ToInt32(dr1["s_id"]));
                             }
 
                             strSql = " Delete from U_PingYu where P_ID = " + s_id;
@@ -198,6 +206,7 @@ namespace EngiNeerManage.DAL.Biz
                             {
                                 strSql = "Delete from U_DataLib where PNote = '" + dr1["SNote"].ToString() + @"' AND PType='d'";
                                 DbHelperSQLite.Instance.ExecuteNonQuery(strSql);
+                                TreeNode_Delete("d", Convert.ToInt32(dr1["s_id"]));
                             }
 
                             strSql = " Delete from U_TongYong where P_ID = " + s_id;
@@ -223,6 +232,7 @@ namespace EngiNeerManage.DAL.Biz
                             {
                                 strSql = "Delete from U_DataLib where PNote = '" + dr1["SNote"].ToString() + @"' AND PType='e'";
                                 DbHelperSQLite.Instance.ExecuteNonQuery(strSql);
+                                TreeNode_Delete("e", Convert.ToInt32(dr1["s_id"]));
                             }
 
                             strSql = " Delete from U_CellTag where P_ID = " + s_id;
