@@ -55,7 +55,7 @@ namespace EngiNeerManage.Tests
 
 		static void Insert(string table, int s_id, int sortID)
 		{
-			DbHelperSQLite.Instance.ExecuteSql1("insert into " + table + "(s_id,p_id,SortID,Sitem) values (@s_id,0,@SortID,'x')",
+			DbHelperSQLite.Instance.ExecuteSql("insert into " + table + "(s_id,p_id,SortID,Sitem) values (@s_id,0,@SortID,'x')",
 				new SQLiteParameter("@s_id", s_id), new SQLiteParameter("@SortID", sortID));
 		}
 

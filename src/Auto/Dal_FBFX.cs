@@ -30,7 +30,7 @@ namespace EngiNeerManage.DAL.Auto
 					new SQLiteParameter("@PID", DbType.Int32)
                                            };
             parameters[0].Value = pID;
-            object obj = DbHelperSQLite.Instance.GetSingle1(strSql.ToString(), parameters);
+            object obj = DbHelperSQLite.Instance.GetSingle(strSql.ToString(), parameters);
             return obj;
         }
 
@@ -64,7 +64,7 @@ namespace EngiNeerManage.DAL.Auto
             parameters[7].Value = model.FXSL;
             parameters[8].Value = model.sele;
 
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(),parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(),parameters);
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace EngiNeerManage.DAL.Auto
             parameters[7].Value = model.FXSL;
             parameters[8].Value = model.sele;
 
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(), parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(), parameters);
             return model.ID;
         }
 
@@ -112,7 +112,7 @@ namespace EngiNeerManage.DAL.Auto
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@Code", DbType.AnsiString)			};
             parameters[0].Value = Code;
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(), parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(), parameters);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace EngiNeerManage.DAL.Auto
             StringBuilder strSql = new StringBuilder();
             // Looks for the highest ZID across the whole table, whatever the PID.
             strSql.Append("select ZID from FBFX order by ZID desc  LIMIT 1");
-            object obj = DbHelperSQLite.Instance.GetSingle1(strSql.ToString());
+            object obj = DbHelperSQLite.Instance.GetSingle(strSql.ToString());
             return obj;
         }
 
@@ -144,7 +144,7 @@ namespace EngiNeerManage.DAL.Auto
 					new SQLiteParameter("@PID", DbType.Int32)
                                            };
             parameters[0].Value = PID;
-            return Convert.ToString(DbHelperSQLite.Instance.GetSingle1(strSql.ToString(), parameters));
+            return Convert.ToString(DbHelperSQLite.Instance.GetSingle(strSql.ToString(), parameters));
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace EngiNeerManage.DAL.Auto
 					new SQLiteParameter("@PID", DbType.Int32)
                                            };
             parameters[0].Value = PID;
-            return Convert.ToString(DbHelperSQLite.Instance.GetSingle1(strSql.ToString(), parameters));
+            return Convert.ToString(DbHelperSQLite.Instance.GetSingle(strSql.ToString(), parameters));
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace EngiNeerManage.DAL.Auto
             // Only top-level items (PID=0) are considered, so this is the last root position and
             // not the last position among any children.
             strSql.Append("select ORD from FBFX where PID=0 order by ORD desc LIMIT 1");
-            string strvalue = Convert.ToString(DbHelperSQLite.Instance.GetSingle1(strSql.ToString()));     
+            string strvalue = Convert.ToString(DbHelperSQLite.Instance.GetSingle(strSql.ToString()));     
              return strvalue;
             
         }
@@ -200,7 +200,7 @@ namespace EngiNeerManage.DAL.Auto
             parameters[0].Value = "%" + Name + "%";
             parameters[1].Value = pid;
        
-            object obj = DbHelperSQLite.Instance.GetSingle1(strSql.ToString(), parameters);
+            object obj = DbHelperSQLite.Instance.GetSingle(strSql.ToString(), parameters);
             if (obj != null)
                 return obj.ToString();
             else

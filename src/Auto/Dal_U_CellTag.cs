@@ -43,7 +43,7 @@ namespace EngiNeerManage.DAL.Auto
             parameters[5].Value = model.IsSystem;
             parameters[6].Value = model.SNote;
 
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(),parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(),parameters);
         }
 
 		#endregion  BasicMethod

@@ -34,7 +34,7 @@ namespace EngiNeerManage.DAL.Auto
             parameters[1].Value = model.PType;
             parameters[2].Value = model.PContent;
 
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(),parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(),parameters);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace EngiNeerManage.DAL.Auto
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@pnote", DbType.String)			};
             parameters[0].Value = pnote;
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(), parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(), parameters);
         }
 		#endregion  BasicMethod
 	}

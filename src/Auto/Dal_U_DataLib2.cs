@@ -21,7 +21,7 @@ namespace EngiNeerManage.DAL.Auto
         /// </summary>
         public string GetMaxID()
         {
-            string strMaxID = Convert.ToString(DbHelperSQLite.Instance.GetSingle1("select  MAX(ID) from U_DataLib2"));
+            string strMaxID = Convert.ToString(DbHelperSQLite.Instance.GetSingle("select  MAX(ID) from U_DataLib2"));
 
             return strMaxID;
         }
@@ -49,7 +49,7 @@ namespace EngiNeerManage.DAL.Auto
             parameters[3].Value = model.PContent2;
             parameters[4].Value = model.PExplan;
 
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(), parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(), parameters);
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace EngiNeerManage.DAL.Auto
                 parameters[2].Value = model.PExplan;
                 parameters[3].Value = model.ID;
 
-                DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(), parameters);
+                DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(), parameters);
             }
             catch(Exception)
             {
@@ -98,7 +98,7 @@ namespace EngiNeerManage.DAL.Auto
 					new SQLiteParameter("@ID", DbType.Int32)};
             parameters[0].Value = ID;
 
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(), parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(), parameters);
         }
 
 		#endregion  BasicMethod

@@ -43,7 +43,7 @@ namespace EngiNeerManage.DAL.Auto
             parameters[5].Value = model.SNote;
             parameters[6].Value = model.IsSystem;
 
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(),parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(),parameters);
         }
 		#endregion  BasicMethod
 	}

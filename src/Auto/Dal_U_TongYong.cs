@@ -46,7 +46,7 @@ namespace EngiNeerManage.DAL.Auto
             parameters[5].Value = model.Snote;
             parameters[6].Value = model.IsSystem;
 
-            DbHelperSQLite.Instance.ExecuteSql1(strSql.ToString(), parameters);
+            DbHelperSQLite.Instance.ExecuteSql(strSql.ToString(), parameters);
         }
         #endregion  ExtensionMethod
     }

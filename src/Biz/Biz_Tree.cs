@@ -134,7 +134,7 @@ namespace EngiNeerManage.DAL.Biz
 
                         // The info text of TreeNodeInfo_Save is keyed by the bare s_id.
                         strSql = "Delete from U_DataLib where PNote = @PNote AND PType='a'";
-                        DbHelperSQLite.Instance.ExecuteSql1(strSql, new SQLiteParameter[] { new SQLiteParameter("@PNote", s_id.ToString()) });
+                        DbHelperSQLite.Instance.ExecuteSql(strSql, new SQLiteParameter[] { new SQLiteParameter("@PNote", s_id.ToString()) });
 
                         // Children are read before they are deleted because their SNote values are
                         // needed to find their entries.
@@ -338,19 +338,19 @@ namespace EngiNeerManage.DAL.Biz
             {
                 case "a":
                     strSql = "Update U_BaseInfo set sItem = @sItem where s_id = " + s_id;
-                    DbHelperSQLite.Instance.ExecuteSql1(strSql, new SQLiteParameter[] { new SQLiteParameter("@sItem", sItem) });
+                    DbHelperSQLite.Instance.ExecuteSql(strSql, new SQLiteParameter[] { new SQLiteParameter("@sItem", sItem) });
                     break;
                 case "b":
                     strSql = "Update U_PingYu set sItem = @sItem where s_id = " + s_id;
-                    DbHelperSQLite.Instance.ExecuteSql1(strSql, new SQLiteParameter[] { new SQLiteParameter("@sItem", sItem) });
+                    DbHelperSQLite.Instance.ExecuteSql(strSql, new SQLiteParameter[] { new SQLiteParameter("@sItem", sItem) });
                     break;
                 case "d":
                     strSql = "Update U_TongYong set sItem = @sItem where s_id = " + s_id;
-                    DbHelperSQLite.Instance.ExecuteSql1(strSql, new SQLiteParameter[] { new SQLiteParameter("@sItem", sItem) });
+                    DbHelperSQLite.Instance.ExecuteSql(strSql, new SQLiteParameter[] { new SQLiteParameter("@sItem", sItem) });
                     break;
                 case "e":
                     strSql = "Update U_CellTag set sItem = @sItem where s_id = " + s_id;
-                    DbHelperSQLite.Instance.ExecuteSql1(strSql, new SQLiteParameter[] { new SQLiteParameter("@sItem", sItem) });
+                    DbHelperSQLite.Instance.ExecuteSql(strSql, new SQLiteParameter[] { new SQLiteParameter("@sItem", sItem) });
                     break;
             }
         }

@@ -24,13 +24,13 @@ namespace DBUtility
 		/// </summary>
 		public int ExecuteNonQuery(string SQLString)
 		{
-			return ExecuteSql1(SQLString);
+			return ExecuteSql(SQLString);
 		}
 
 		/// <summary>
 		/// 执行带参数的SQL语句,返回影响的记录数
 		/// </summary>
-		public int ExecuteSql1(string SQLString, params SQLiteParameter[] cmdParms)
+		public int ExecuteSql(string SQLString, params SQLiteParameter[] cmdParms)
 		{
 			using (SQLiteConnection connection = new SQLiteConnection(ConnectionString))
 			using (SQLiteCommand cmd = new SQLiteCommand(SQLString, connection))
@@ -44,7 +44,7 @@ namespace DBUtility
 		/// <summary>
 		/// 执行查询,返回第一行第一列(无记录或值为NULL时返回null)
 		/// </summary>
-		public object GetSingle1(string SQLString, params SQLiteParameter[] cmdParms)
+		public object GetSingle(string SQLString, params SQLiteParameter[] cmdParms)
 		{
 			using (SQLiteConnection connection = new SQLiteConnection(ConnectionString))
 			using (SQLiteCommand cmd = new SQLiteCommand(SQLString, connection))
