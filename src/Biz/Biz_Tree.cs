@@ -395,10 +395,10 @@ namespace EngiNeerManage.DAL.Biz
             string strSql = "";
             Dal_U_DataLib ml = new Dal_U_DataLib();
             Mod_U_DataLib model = new Mod_U_DataLib();
-            string[] speater = { "\n" };
+            string[] separator = { "\n" };
 
             // Blank lines are dropped, e.g. "x\n\ny\n" saves two rows, "x" and "y".
-            string[] sArray = Content.Split(speater, StringSplitOptions.RemoveEmptyEntries);
+            string[] sArray = Content.Split(separator, StringSplitOptions.RemoveEmptyEntries);
 
             switch (PType)
             {
