@@ -171,7 +171,7 @@ namespace EngiNeerManage.DAL.Biz
             strSql += "select * from U_BaseInfo  order by SortID";
 
             DataTable dt = new DataTable();
-            dt = DbHelperSQLite.Instance.ExecuteDataSet(strSql.ToString()).Tables[0];
+            dt = DbHelperSQLite.Instance.ExecuteDataSet(strSql).Tables[0];
             dt.TableName = "Table";
             return dt;
         }
@@ -191,7 +191,7 @@ namespace EngiNeerManage.DAL.Biz
             strSql += " Union select * from U_CommonFangAn  order by SortID";
 
             DataTable dt = new DataTable();
-            dt = DbHelperSQLite.Instance.ExecuteDataSet(strSql.ToString()).Tables[0];
+            dt = DbHelperSQLite.Instance.ExecuteDataSet(strSql).Tables[0];
             dt.TableName = "Table";
             return dt;
         }

@@ -98,7 +98,7 @@ namespace EngiNeerManage.DAL.Biz
             {
                 // The first child is numbered from the parent id: P_id 3 gives iMax 300, so s_id
                 // 301. A P_id above 21,474,836 takes the product past Int32.MaxValue.
-                iMax = Convert.ToInt32(P_id) * 100;
+                iMax = P_id * 100;
             }
             else
             {
