@@ -30,8 +30,7 @@ namespace EngiNeerManage.DAL.Auto
 					new SQLiteParameter("@PID", DbType.Int32)
                                            };
             parameters[0].Value = pID;
-            object obj = DbHelperSQLite.Instance.GetSingle(strSql.ToString(), parameters);
-            return obj;
+            return DbHelperSQLite.Instance.GetSingle(strSql.ToString(), parameters);
         }
 
         /// <summary>
@@ -125,8 +124,7 @@ namespace EngiNeerManage.DAL.Auto
             StringBuilder strSql = new StringBuilder();
             // Looks for the highest ZID across the whole table, whatever the PID.
             strSql.Append("select ZID from FBFX order by ZID desc  LIMIT 1");
-            object obj = DbHelperSQLite.Instance.GetSingle(strSql.ToString());
-            return obj;
+            return DbHelperSQLite.Instance.GetSingle(strSql.ToString());
         }
 
         /// <summary>
@@ -176,9 +174,7 @@ namespace EngiNeerManage.DAL.Auto
             // Only top-level items (PID=0) are considered, so this is the last root position and
             // not the last position among any children.
             strSql.Append("select ORD from FBFX where PID=0 order by ORD desc LIMIT 1");
-            string strvalue = Convert.ToString(DbHelperSQLite.Instance.GetSingle(strSql.ToString()));     
-             return strvalue;
-            
+            return Convert.ToString(DbHelperSQLite.Instance.GetSingle(strSql.ToString()));
         }
 
         /// <summary>

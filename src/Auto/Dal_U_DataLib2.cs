@@ -21,9 +21,7 @@ namespace EngiNeerManage.DAL.Auto
         /// </summary>
         public string GetMaxID()
         {
-            string strMaxID = Convert.ToString(DbHelperSQLite.Instance.GetSingle("select  MAX(ID) from U_DataLib2"));
-
-            return strMaxID;
+            return Convert.ToString(DbHelperSQLite.Instance.GetSingle("select  MAX(ID) from U_DataLib2"));
         }
 
         /// <summary>
